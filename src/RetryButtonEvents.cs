@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class RetryButtonEvents : MonoBehaviour {
+
+public RetryButtonEvents()
+{
+
+
+}   
+
+
+
+	public void playgame()
+	{
+		
+		
+	// Reloading the current scene rebuilds its objects, so isgameover and the panels start fresh.
+	Application.LoadLevel(Application.loadedLevel);
+	}
+}
