@@ -11,7 +11,7 @@ public class HeliMove : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		
+		i=0;
 		
 	}
 	

@@ -93,8 +93,9 @@ public class GameTests {
 
 	[Fact]
 	public void HeliPatrolsTheWaypointsInTurn() {
+		Play("touch Point1 Heli");
+		// A retry starts the patrol again at Point1.
 		Play();
-		// Only this test moves HeliMove's static index.
 		var heli = Find("Heli");
 		var x = heli.position.x;
 		Run("wait 1");
