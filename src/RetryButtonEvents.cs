@@ -2,14 +2,6 @@ using UnityEngine;
 
 public class RetryButtonEvents : MonoBehaviour {
 
-public RetryButtonEvents()
-{
-
-
-}   
-
-
-
 	public void playgame()
 	{
 		
