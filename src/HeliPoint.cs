@@ -30,7 +30,7 @@ public class HeliPoint : MonoBehaviour {
 	}
 	
 	
-	void OnTriggerEnter(Collider cos)
+	void OnTriggerEnter(Collider other)
 	{
 		// hitted ignores further entries for 3 seconds, so one pass advances the helicopter by one
 		// waypoint.

@@ -10,12 +10,12 @@ public class Teleport : MonoBehaviour
 		bool istouched;
 		float timePadding;
 
-		void OnTriggerEnter (Collider cos)
+		void OnTriggerEnter (Collider other)
 		{
 				// istouched locks this pad for 5 seconds after moving the player to teleportOut.
-				if (cos.gameObject.tag == "Player" && !istouched) {
+				if (other.gameObject.tag == "Player" && !istouched) {
 						istouched = true;
-						cos.gameObject.transform.position = teleportOut.transform.position;
+						other.gameObject.transform.position = teleportOut.transform.position;
 				}
 		}
 

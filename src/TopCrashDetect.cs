@@ -16,8 +16,8 @@ public class TopCrashDetect : MonoBehaviour {
 	/// This trigger touching anything tagged floor ends the run, spawns psbang here and disables
 	/// the car.
 	/// </summary>
-	void OnTriggerEnter(Collider cos) {
-		if (cos.gameObject.tag == "floor")
+	void OnTriggerEnter(Collider other) {
+		if (other.gameObject.tag == "floor")
 		{
 			
 			gamemangerscript.isgameover=true;
